@@ -1,0 +1,38 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript;
+using UnityScript.Lang;
+
+[Serializable]
+public class FramesPerSecond : MonoBehaviour
+{
+    public float updateInterval = 0.5f;
+    private float accum;
+    private int frames;
+    private float timeleft;
+
+    public virtual void Start()
+    {
+        if (!(bool)(UnityEngine.Object)this.guiText)
+        {
+            MonoBehaviour.print((object)"FramesPerSecond needs a GUIText component!");
+            this.enabled = false;
+        }
+        else
+            this.timeleft = this.updateInterval;
+    }
+
+    public virtual void Update()
+    {
+        this.timeleft -= Time.deltaTime;
+        this.accum += Time.timeScale / Time.deltaTime;
+        ++this.frames;
+        if ((double)this.timeleft > 0.0)
+            return;
+        this.guiText.text = RuntimeServices.op_Addition("", (object)(this.accum / (float)this.frames).ToString("f2"));
+        this.timeleft = this.updateInterval;
+        this.accum = 0.0f;
+        this.frames = 0;
+    }
+}
