@@ -22,6 +22,7 @@ namespace UnityEngine
             GameObject source = (GameObject)original;
             GameObject copy = new GameObject(source.name);
             copy.SetActive(source.activeSelf);
+            // Every component but the Transform, which the copy has of its own.
             foreach (Component component in source.components.Skip(1))
                 copy.components.Add(component.CopyTo(copy));
             copy.transform.position = position;

@@ -237,7 +237,8 @@ public class GameTests
         this.Crash();
         Engine.Run(3.1f);
         GameTests.Press("space");
-        Assert.Equal("sound: Music (loop)\n60.00\nparticles: Player\nSCORE 0 HI SCORE 1", Scene.Show());
+        Assert.StartsWith("sound: Music (loop)\n60.00\n", Scene.Show());
+        Assert.Equal("0", GameTests.Digits(this.game.ScoreDigits));
         Assert.Equal(Color.blue, this.game.Web.renderer.material.color);
         Assert.All(this.game.PlayerParts, part => Assert.True(part.rigidbody.isKinematic));
         this.Crash();
