@@ -98,8 +98,6 @@ public static class Scene
                 digits += mesh.text + " ";
             if (sound != null && sound.isPlaying)
                 screen += "sound: " + sound.clip.name + (sound.loop ? " (loop)" : "") + "\n";
-            if (shown.particleSystem != null && shown.particleSystem.isPlaying)
-                screen += "particles: " + shown.name + "\n";
         }
         return screen + digits.TrimEnd();
     }
