@@ -215,7 +215,7 @@ namespace UnityEngine
 
         private static List<MonoBehaviour> Live()
         {
-            return scene.ToArray().Where(shown => shown.activeInHierarchy).SelectMany(shown => shown.components.OfType<MonoBehaviour>()).ToList();
+            return scene.Where(shown => shown.activeInHierarchy).SelectMany(shown => shown.components.OfType<MonoBehaviour>()).ToList();
         }
 
         private class Routine
