@@ -14,9 +14,9 @@ public class FramesPerSecond : MonoBehaviour
 
     public virtual void Start()
     {
-        if (!(bool)(UnityEngine.Object)this.guiText)
+        if (!this.guiText)
         {
-            MonoBehaviour.print((object)"FramesPerSecond needs a GUIText component!");
+            MonoBehaviour.print("FramesPerSecond needs a GUIText component!");
             this.enabled = false;
         }
         else
@@ -28,7 +28,7 @@ public class FramesPerSecond : MonoBehaviour
         this.timeleft -= Time.deltaTime;
         this.accum += Time.timeScale / Time.deltaTime;
         ++this.frames;
-        if ((double)this.timeleft > 0.0)
+        if (this.timeleft > 0.0f)
             return;
         this.guiText.text = RuntimeServices.op_Addition("", (object)(this.accum / (float)this.frames).ToString("f2"));
         this.timeleft = this.updateInterval;

@@ -125,13 +125,13 @@ public class GameController : MonoBehaviour
         else if (this.iColourCount == 6)
             this.TextBanner.color = Color.magenta;
         this.TextBanner.enabled = false;
-        this.DORDELIN.pixelInset = new Rect(0.0f, 0.0f, (float)Screen.width, (float)Screen.height);
-        yield return (object)new WaitForSeconds(3f);
+        this.DORDELIN.pixelInset = new Rect(0.0f, 0.0f, Screen.width, Screen.height);
+        yield return new WaitForSeconds(3f);
         this.Web.SetActive(false);
         this.Player.SetActive(false);
         this.DORDELIN.enabled = false;
         this.CopyrightText.enabled = true;
-        yield return (object)new WaitForSeconds(5f);
+        yield return new WaitForSeconds(5f);
         this.CopyrightText.enabled = false;
         this.InstructionsText.enabled = true;
         this.TextBanner.enabled = true;
@@ -193,7 +193,7 @@ public class GameController : MonoBehaviour
                 }
                 else
                 {
-                    MonoBehaviour.print((object)"quitting");
+                    MonoBehaviour.print("quitting");
                     Application.Quit();
                 }
             }
@@ -216,15 +216,15 @@ public class GameController : MonoBehaviour
         this.Obstacles[0].name = "Obstacle_0";
         for (int index1 = 1; index1 < this.Obstacles.Length; ++index1)
         {
-            this.Obstacles[index1] = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)this.Obstacle, this.transform.position, this.transform.rotation);
+            this.Obstacles[index1] = (GameObject)UnityEngine.Object.Instantiate(this.Obstacle, this.transform.position, this.transform.rotation);
 
             Vector3 lalaPreTranslate = Obstacles[index1].transform.position;
-            lalaPreTranslate.z = Obstacles[index1 - 1].transform.position.z + (float)fOffset;
+            lalaPreTranslate.z = Obstacles[index1 - 1].transform.position.z + fOffset;
             Obstacles[index1].transform.position = lalaPreTranslate;
 
             int lalaRotate = UnityEngine.Random.Range(0, 360);
             Vector3 lalaPreTransform = Obstacles[index1].transform.eulerAngles;
-            lalaPreTransform.z = (float)lalaRotate;
+            lalaPreTransform.z = lalaRotate;
             Obstacles[index1].transform.eulerAngles = lalaPreTransform;
 
             this.Obstacles[index1].transform.parent = this.ObstacleParent.transform;
@@ -241,28 +241,28 @@ public class GameController : MonoBehaviour
                 iScore++;
                 bScoreIsSet = true;
             }
-            if (this._wallTransforms[i].position.z < (double)this.fMaxPosZ)
+            if (this._wallTransforms[i].position.z < this.fMaxPosZ)
             {
                 if (i == 0)
                 {
-                    float lalaFirstTranslate = _wallTransforms[_wallTransforms.Length - 1].position.z + (float)fOffset;
+                    float lalaFirstTranslate = _wallTransforms[_wallTransforms.Length - 1].position.z + fOffset;
                     Vector3 lalaAwfulTranslate = _wallTransforms[i].position;
                     lalaAwfulTranslate.z = lalaFirstTranslate;
                     _wallTransforms[i].position = lalaAwfulTranslate;
                     int lalaAwfulRotate = UnityEngine.Random.Range(0, 360);
                     Vector3 lalaIzha = _wallTransforms[i].eulerAngles;
-                    lalaIzha.z = (float)lalaAwfulRotate;
+                    lalaIzha.z = lalaAwfulRotate;
                     _wallTransforms[i].eulerAngles = lalaIzha;
                 }
                 else
                 {
-                    float firstTranslate = _wallTransforms[i - 1].position.z + (float)fOffset;
+                    float firstTranslate = _wallTransforms[i - 1].position.z + fOffset;
                     Vector3 awfulTranslate = _wallTransforms[i].position;
                     awfulTranslate.z = firstTranslate;
                     _wallTransforms[i].position = awfulTranslate;
                     int awfulRotate = UnityEngine.Random.Range(0, 360);
                     Vector3 awfulAngles = _wallTransforms[i].eulerAngles;
-                    awfulAngles.z = (float)awfulRotate;
+                    awfulAngles.z = awfulRotate;
                     _wallTransforms[i].eulerAngles = awfulAngles;
                 }
                 this.bScoreIsSet = false;
@@ -294,7 +294,7 @@ public class GameController : MonoBehaviour
             this._wallTransforms[index2].position = wallPosition;
             int wallRotate = UnityEngine.Random.Range(0, 360);
             Vector3 wallAngles = this._wallTransforms[index2].eulerAngles;
-            wallAngles.z = (float)wallRotate;
+            wallAngles.z = wallRotate;
             this._wallTransforms[index2].eulerAngles = wallAngles;
         }
     }
@@ -317,7 +317,7 @@ public class GameController : MonoBehaviour
         this.Web.SetActive(true);
         for (int index = 0; index < this.Obstacles.Length; ++index)
         {
-            this.Obstacles[index].rigidbody.velocity = new Vector3( Obstacles[index].rigidbody.velocity.x, Obstacles[index].rigidbody.velocity.y, (float) fWallMoveSpeed);
+            this.Obstacles[index].rigidbody.velocity = new Vector3( Obstacles[index].rigidbody.velocity.x, Obstacles[index].rigidbody.velocity.y, fWallMoveSpeed);
         }
         if (this.iColourCount == 1)
         {
@@ -397,13 +397,13 @@ public class GameController : MonoBehaviour
                 int lalaTorque = UnityEngine.Random.Range(500, 1000);
                 int lalaTorque2 = UnityEngine.Random.Range(500, 1000);
                 int lalaTorque3 = UnityEngine.Random.Range(500, 1000);
-                this._PlayerPartsRigidbodies[index].AddForce((float) lalaImpulse, (float) lalaImpulse2, (float) lalaImpulse3);
-                this._PlayerPartsRigidbodies[index].AddTorque((float) lalaTorque, (float) lalaTorque2, (float) lalaTorque3);
+                this._PlayerPartsRigidbodies[index].AddForce(lalaImpulse, lalaImpulse2, lalaImpulse3);
+                this._PlayerPartsRigidbodies[index].AddTorque(lalaTorque, lalaTorque2, lalaTorque3);
             }
             this.Player.particleSystem.Play();
             this.bHasExploded = true;
         }
-        if ((double) Time.time < (double) this.currentTime + 3.0 || !this.bTimeIsSet)
+        if (Time.time < this.currentTime + 3.0 || !this.bTimeIsSet)
             return;
         GameController.bGameIsOver = false;
         this.RetryText.enabled = true;
@@ -428,14 +428,14 @@ public class GameController : MonoBehaviour
 
     public virtual void RotateLeft()
     {
-        this._webTransform.Rotate(0.0f, 0.0f, (float) ((double) this.fRotateSpeed * (double) Time.deltaTime));
-        this._playerTransform.RotateAround(Vector3.zero, Vector3.forward, (float) (-(double) this.fRotateSpeed * (double) Time.deltaTime));
+        this._webTransform.Rotate(0.0f, 0.0f, this.fRotateSpeed * Time.deltaTime);
+        this._playerTransform.RotateAround(Vector3.zero, Vector3.forward, -this.fRotateSpeed * Time.deltaTime);
     }
 
     public virtual void RotateRight()
     {
-        this._webTransform.Rotate(0.0f, 0.0f, (float) (-(double) this.fRotateSpeed * (double) Time.deltaTime));
-        this._playerTransform.RotateAround(Vector3.zero, Vector3.forward, (float) ((double) this.fRotateSpeed * (double) Time.deltaTime));
+        this._webTransform.Rotate(0.0f, 0.0f, -this.fRotateSpeed * Time.deltaTime);
+        this._playerTransform.RotateAround(Vector3.zero, Vector3.forward, this.fRotateSpeed * Time.deltaTime);
     }
 
     public virtual void RotateStars()
@@ -444,10 +444,10 @@ public class GameController : MonoBehaviour
             this.fStarFieldSpeed = 200f;
         else
             this.fStarFieldSpeed = 20f;
-        this._starField01Transform.Rotate(0.0f, 0.0f, (float) ((double) this.fStarFieldSpeed*(double) Time.deltaTime));
-        this._starField02Transform.Rotate(0.0f, 0.0f, (float) (-(double) this.fStarFieldSpeed* (double) Time.deltaTime));
-        this._starField03Transform.Rotate(0.0f, 0.0f, (float) ((double) this.fStarFieldSpeed* (double) Time.deltaTime));
-        this._starField04Transform.Rotate(0.0f, 0.0f, (float) (-(double) this.fStarFieldSpeed* (double) Time.deltaTime));
+        this._starField01Transform.Rotate(0.0f, 0.0f, this.fStarFieldSpeed * Time.deltaTime);
+        this._starField02Transform.Rotate(0.0f, 0.0f, -this.fStarFieldSpeed * Time.deltaTime);
+        this._starField03Transform.Rotate(0.0f, 0.0f, this.fStarFieldSpeed * Time.deltaTime);
+        this._starField04Transform.Rotate(0.0f, 0.0f, -this.fStarFieldSpeed * Time.deltaTime);
     }
 
     public virtual void CheckCollision()

@@ -22,14 +22,14 @@ public class MoveCamera : MonoBehaviour
 
     public virtual void Update()
     {
-        if (!((double) this.transform.position.x < (double) this.fMaxPosX))
+        if (!(this.transform.position.x < this.fMaxPosX))
             this.fMoveSpeedX = -this.fSpeedX;
-        else if (!((double) this.transform.position.x > -(double) this.fMaxPosX))
+        else if (!(this.transform.position.x > -this.fMaxPosX))
             this.fMoveSpeedX = this.fSpeedX;
-        if (!((double) this.transform.position.y < (double) this.fMaxPosY))
+        if (!(this.transform.position.y < this.fMaxPosY))
             this.fMoveSpeedY = -this.fSpeedY;
-        else if (!((double) this.transform.position.y > -(double) this.fMaxPosY))
+        else if (!(this.transform.position.y > -this.fMaxPosY))
             this.fMoveSpeedY = this.fSpeedY;
-        this.transform.Translate((float) ((double) this.fMoveSpeedX * (double) Time.deltaTime), (float) ((double) this.fMoveSpeedY * (double) Time.deltaTime), 0.0f);
+        this.transform.Translate(this.fMoveSpeedX * Time.deltaTime, this.fMoveSpeedY * Time.deltaTime, 0.0f);
     }
    }

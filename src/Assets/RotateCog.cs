@@ -15,7 +15,7 @@ public class RotateCog : MonoBehaviour
     {
         int spinSpeed = 5;
         Vector3 angularVelocity = this.rigidbody.angularVelocity;
-        angularVelocity.z = (float) spinSpeed;
+        angularVelocity.z = spinSpeed;
         this.rigidbody.angularVelocity = angularVelocity;
     }
 }
