@@ -1,18 +1,14 @@
-// Stand-in for UnityScript's runtime: the scripts were written in UnityScript and kept as C#.
+// Stand-in for UnityScript's runtime: the scripts were written in UnityScript and kept as C#. They name
+// Boo.Lang.Runtime, UnityScript and UnityScript.Lang only in `using`; this makes the namespaces exist.
 namespace Boo.Lang.Runtime
 {
-    public static class RuntimeServices
+    internal static class Named
     {
-        public static string op_Addition(string lhs, object rhs)
-        {
-            return lhs + rhs;
-        }
     }
 }
 
 namespace UnityScript.Lang
 {
-    // The scripts name UnityScript and UnityScript.Lang only in `using`; this makes both namespaces exist.
     internal static class Named
     {
     }

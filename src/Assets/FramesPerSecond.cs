@@ -30,7 +30,7 @@ public class FramesPerSecond : MonoBehaviour
         ++this.frames;
         if (this.timeleft > 0.0f)
             return;
-        this.guiText.text = RuntimeServices.op_Addition("", (object)(this.accum / (float)this.frames).ToString("f2"));
+        this.guiText.text = (this.accum / this.frames).ToString("f2");
         this.timeleft = this.updateInterval;
         this.accum = 0.0f;
         this.frames = 0;

@@ -228,7 +228,7 @@ public class GameController : MonoBehaviour
             Obstacles[index1].transform.eulerAngles = lalaPreTransform;
 
             this.Obstacles[index1].transform.parent = this.ObstacleParent.transform;
-            this.Obstacles[index1].name = RuntimeServices.op_Addition("Obstacle_", (object)index1);
+            this.Obstacles[index1].name = "Obstacle_" + index1;
         }
     }
 
