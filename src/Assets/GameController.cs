@@ -218,14 +218,13 @@ public class GameController : MonoBehaviour
         {
             this.Obstacles[index1] = (GameObject)UnityEngine.Object.Instantiate(this.Obstacle, this.transform.position, this.transform.rotation);
 
-            Vector3 lalaPreTranslate = Obstacles[index1].transform.position;
-            lalaPreTranslate.z = Obstacles[index1 - 1].transform.position.z + fOffset;
-            Obstacles[index1].transform.position = lalaPreTranslate;
+            Vector3 wallPosition = Obstacles[index1].transform.position;
+            wallPosition.z = Obstacles[index1 - 1].transform.position.z + fOffset;
+            Obstacles[index1].transform.position = wallPosition;
 
-            int lalaRotate = UnityEngine.Random.Range(0, 360);
-            Vector3 lalaPreTransform = Obstacles[index1].transform.eulerAngles;
-            lalaPreTransform.z = lalaRotate;
-            Obstacles[index1].transform.eulerAngles = lalaPreTransform;
+            Vector3 wallAngles = Obstacles[index1].transform.eulerAngles;
+            wallAngles.z = UnityEngine.Random.Range(0, 360);
+            Obstacles[index1].transform.eulerAngles = wallAngles;
 
             this.Obstacles[index1].transform.parent = this.ObstacleParent.transform;
             this.Obstacles[index1].name = "Obstacle_" + index1;
@@ -245,25 +244,21 @@ public class GameController : MonoBehaviour
             {
                 if (i == 0)
                 {
-                    float lalaFirstTranslate = _wallTransforms[_wallTransforms.Length - 1].position.z + fOffset;
-                    Vector3 lalaAwfulTranslate = _wallTransforms[i].position;
-                    lalaAwfulTranslate.z = lalaFirstTranslate;
-                    _wallTransforms[i].position = lalaAwfulTranslate;
-                    int lalaAwfulRotate = UnityEngine.Random.Range(0, 360);
-                    Vector3 lalaIzha = _wallTransforms[i].eulerAngles;
-                    lalaIzha.z = lalaAwfulRotate;
-                    _wallTransforms[i].eulerAngles = lalaIzha;
+                    Vector3 wallPosition = _wallTransforms[i].position;
+                    wallPosition.z = _wallTransforms[_wallTransforms.Length - 1].position.z + fOffset;
+                    _wallTransforms[i].position = wallPosition;
+                    Vector3 wallAngles = _wallTransforms[i].eulerAngles;
+                    wallAngles.z = UnityEngine.Random.Range(0, 360);
+                    _wallTransforms[i].eulerAngles = wallAngles;
                 }
                 else
                 {
-                    float firstTranslate = _wallTransforms[i - 1].position.z + fOffset;
-                    Vector3 awfulTranslate = _wallTransforms[i].position;
-                    awfulTranslate.z = firstTranslate;
-                    _wallTransforms[i].position = awfulTranslate;
-                    int awfulRotate = UnityEngine.Random.Range(0, 360);
-                    Vector3 awfulAngles = _wallTransforms[i].eulerAngles;
-                    awfulAngles.z = awfulRotate;
-                    _wallTransforms[i].eulerAngles = awfulAngles;
+                    Vector3 wallPosition = _wallTransforms[i].position;
+                    wallPosition.z = _wallTransforms[i - 1].position.z + fOffset;
+                    _wallTransforms[i].position = wallPosition;
+                    Vector3 wallAngles = _wallTransforms[i].eulerAngles;
+                    wallAngles.z = UnityEngine.Random.Range(0, 360);
+                    _wallTransforms[i].eulerAngles = wallAngles;
                 }
                 this.bScoreIsSet = false;
             }
@@ -292,9 +287,8 @@ public class GameController : MonoBehaviour
             Vector3 wallPosition = this._wallTransforms[index2].position;
             wallPosition.z = this._wallTransforms[index2 - 1].position.z + this.fOffset;
             this._wallTransforms[index2].position = wallPosition;
-            int wallRotate = UnityEngine.Random.Range(0, 360);
             Vector3 wallAngles = this._wallTransforms[index2].eulerAngles;
-            wallAngles.z = wallRotate;
+            wallAngles.z = UnityEngine.Random.Range(0, 360);
             this._wallTransforms[index2].eulerAngles = wallAngles;
         }
     }
@@ -391,14 +385,14 @@ public class GameController : MonoBehaviour
             for (int index = 0; index < this.PlayerParts.Length; ++index)
             {
                 this._PlayerPartsRigidbodies[index].isKinematic = false;
-                int lalaImpulse = UnityEngine.Random.Range(-100, 100);
-                int lalaImpulse2 = UnityEngine.Random.Range(-100, 100);
-                int lalaImpulse3 = UnityEngine.Random.Range(-100, 100);
-                int lalaTorque = UnityEngine.Random.Range(500, 1000);
-                int lalaTorque2 = UnityEngine.Random.Range(500, 1000);
-                int lalaTorque3 = UnityEngine.Random.Range(500, 1000);
-                this._PlayerPartsRigidbodies[index].AddForce(lalaImpulse, lalaImpulse2, lalaImpulse3);
-                this._PlayerPartsRigidbodies[index].AddTorque(lalaTorque, lalaTorque2, lalaTorque3);
+                int impulseX = UnityEngine.Random.Range(-100, 100);
+                int impulseY = UnityEngine.Random.Range(-100, 100);
+                int impulseZ = UnityEngine.Random.Range(-100, 100);
+                int torqueX = UnityEngine.Random.Range(500, 1000);
+                int torqueY = UnityEngine.Random.Range(500, 1000);
+                int torqueZ = UnityEngine.Random.Range(500, 1000);
+                this._PlayerPartsRigidbodies[index].AddForce(impulseX, impulseY, impulseZ);
+                this._PlayerPartsRigidbodies[index].AddTorque(torqueX, torqueY, torqueZ);
             }
             this.Player.particleSystem.Play();
             this.bHasExploded = true;
