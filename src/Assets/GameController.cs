@@ -414,7 +414,7 @@ public class GameController : MonoBehaviour
     {
         for (int index = 0; index < this.PlayerParts.Length; ++index)
         {
-            this._PlayerPartsTransforms[index].localPosition = new Vector3(0.0f, 0.0f, 0.0f);
+            this._PlayerPartsTransforms[index].localPosition = Vector3.zero;
             this._PlayerPartsTransforms[index].localEulerAngles = new Vector3(270f, 0.0f, 0.0f);
             this._PlayerPartsRigidbodies[index].isKinematic = true;
         }
