@@ -1,4 +1,4 @@
-// One short test a job of ../shared/DESIGN.md, then the rules they rest on: each through the example's scene,
+// One short test for each thing the game does, then the rules they rest on: each through the example's scene,
 // driven by the stand-in's frame loop with keys and game time, the way a player drives the game.
 using System;
 using System.IO;
